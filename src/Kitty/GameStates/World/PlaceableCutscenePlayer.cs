@@ -1,0 +1,41 @@
+using UnityEngine;
+using System;
+using CinemaDirector;
+
+namespace Kitty.GameStates.World
+{
+	public class PlaceableCutscenePlayer : MonoBehaviour
+	{
+		[SerializeField]
+		private Cutscene cutscene;
+
+		public Action CutsceneCompleteEvent;
+		
+		public void Play()
+		{
+			// With no cutscene, completion fires at once so listeners continue.
+			if(null == cutscene)
+			{
+				if(null != CutsceneCompleteEvent)
+				{
+					CutsceneCompleteEvent();
+				}
+
+				return;
+			}
+
+			// Subscribed before Play so a finish raised during Play is still caught; the handler
+			// is never removed, so each Play call adds another subscription.
+			cutscene.CutsceneFinished += completeCallback;
+			cutscene.Play();
+		}
+
+		private void completeCallback(object sender, CutsceneEventArgs e)
+		{
+			if(null != CutsceneCompleteEvent)
+			{
+				CutsceneCompleteEvent();
+			}
+		}
+	}
+}
