@@ -24,8 +24,9 @@ namespace Kitty.GameStates.World
 				return;
 			}
 
-			// Subscribed before Play so a finish raised during Play is still caught; the handler
-			// is never removed, so each Play call adds another subscription.
+			// Subscribed before Play so a finish raised during Play is still caught; removed first
+			// so repeated Play calls keep a single subscription.
+			cutscene.CutsceneFinished -= completeCallback;
 			cutscene.CutsceneFinished += completeCallback;
 			cutscene.Play();
 		}
