@@ -4,7 +4,6 @@ using Core.AsyncTasks;
 using gs;
 using gs.clan;
 using Kitty.Analytics;
-using Kitty.ClientUIAction;
 using Kitty.Managers;
 using Kitty.Social.Clans;
 using Kitty.Social.Contacts;

@@ -1,0 +1,7 @@
+namespace Kitty.Social
+{
+    public interface ISocialNotificationListener
+    {
+        void OnNotificationUpdate(SocialNotificationType type, int value);
+    }
+}

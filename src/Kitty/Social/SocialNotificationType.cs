@@ -1,0 +1,8 @@
+namespace Kitty.Social
+{
+    public enum SocialNotificationType
+    {
+        SocialHub,
+        ClanHub
+    }
+}
