@@ -22,5 +22,29 @@ namespace Kitty.GameStates.World.UI.Social.Inbox
         {
             get { return text; }
         }
+
+        /// <summary>
+        /// A task that deletes this message on the server.
+        /// </summary>
+        public IAsyncTask CreateDeleteRequest()
+        {
+            return new DeleteRequest(id);
+        }
+
+        private class DeleteRequest : AsyncTask
+        {
+            private readonly string messageId;
+
+            public DeleteRequest(string messageId)
+            {
+                this.messageId = messageId;
+            }
+
+            public override void StartTask()
+            {
+                GameServer.DeleteInboxMessage(messageId);
+                Complete();
+            }
+        }
     }
 }
