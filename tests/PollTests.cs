@@ -2,8 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Kitty.Tests
 {
     public class PollTests

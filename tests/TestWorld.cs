@@ -1,6 +1,10 @@
 using Facebook.Unity;
 using Kitty.Social;
 using UnityEngine;
+using Xunit;
+
+// The tests share static state, so none run in parallel.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Kitty.Tests
 {
