@@ -22,31 +22,32 @@ public static class Program
         SocialHubVH hub = SocialHubVH.CreateSocialHub(root.transform);
         hub.Show(SocialHubVH.SocialHubStates.Social, 0, null, () => Console.WriteLine("(hub hidden)"), id => Console.WriteLine("visit " + id));
         Host.RunFrame();
-        Console.WriteLine("== Social hub, social view ==");
-        Console.Write(Host.Draw(root.transform));
+        Print("Social hub, social view", root.transform);
 
         hub.OnGoToClansClicked();
         Host.RunFrame();
-        Console.WriteLine("== Social hub, clan view ==");
-        Console.Write(Host.Draw(root.transform));
+        Print("Social hub, clan view", root.transform);
 
         Host.PressKey(KeyCode.Escape);
         Host.RunFrame();
-        Console.WriteLine("== After Escape ==");
-        Console.Write(Host.Draw(root.transform));
+        Print("After Escape", root.transform);
 
         StandaloneInboxMenu menu = AssetManager.Instance.Instantiate<GameObject>(StandaloneInboxMenu.ASSET_ID).GetComponent<StandaloneInboxMenu>();
         menu.transform.SetParent(root.transform, false);
         menu.Show();
         Host.RunFrame();
-        Console.WriteLine("== Inbox window ==");
-        Console.Write(Host.Draw(menu.transform));
+        Print("Inbox window", menu.transform);
 
         Transform rows = menu.transform.Find("messageUILayout");
         rows.GetChild(0).GetComponent<InboxMessageUIController>().OnActionClicked();
         Host.RunFrame();
-        Console.WriteLine("== Inbox window, first message deleted ==");
-        Console.Write(Host.Draw(menu.transform));
+        Print("Inbox window, first message deleted", menu.transform);
         Console.WriteLine("World inbox button count: " + WorldUI.Instance.SocialRegion.StandaloneInboxButton.CurrentCount);
+    }
+
+    private static void Print(string title, Transform screen)
+    {
+        Console.WriteLine("== " + title + " ==");
+        Console.Write(Host.Draw(screen));
     }
 }
