@@ -139,6 +139,10 @@ namespace Kitty.Tests
 
             SocialNotificationCenter.Instance.SetCount(SocialNotificationType.ClanHub, 0);
             Assert.Equal("Inactive", TestWorld.Part<UIStateController>(hub, "clanBadgeSC").CurrentState);
+
+            hub.Dispose();
+            SocialNotificationCenter.Instance.SetCount(SocialNotificationType.ClanHub, 5);
+            Assert.Equal("0", TestWorld.Part<TextMeshPro>(hub, "clanBadgeLabel").text);
         }
     }
 }

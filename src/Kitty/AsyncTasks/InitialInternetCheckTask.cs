@@ -14,6 +14,7 @@ namespace Kitty.AsyncTasks
         private readonly Transform uiRoot;
         private InternetCheck currentCheck;
         private ErrorHandlingUI errorUI;
+        private bool stopped;
 
         public InitialInternetCheckTask(Transform uiRoot) : base(null)
         {
@@ -22,12 +23,15 @@ namespace Kitty.AsyncTasks
 
         public override void StartTask()
         {
+            stopped = false;
             RunCheck();
         }
 
         public override void StopTask()
         {
             base.StopTask();
+            // A retry that is still pending sees this and starts no new check.
+            stopped = true;
             if (currentCheck != null)
             {
                 // Unsubscribing first keeps a late result from this check from reaching the
@@ -40,6 +44,11 @@ namespace Kitty.AsyncTasks
 
         private void RunCheck()
         {
+            if (stopped)
+            {
+                return;
+            }
+
             // Each attempt uses a new check object.
             currentCheck = new InternetCheck();
             currentCheck.TaskCompleted += OnCheckSuccess;

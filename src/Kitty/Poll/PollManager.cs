@@ -56,7 +56,8 @@ namespace Kitty.Poll
 
         private void OnShowPollConfirm(BasePopup popup)
         {
-            // The blocker is released in PollComplete, or at once if the poll request fails.
+            // The blocker is released in PollComplete, or at once if there are no poll ids or the
+            // poll request fails.
             InputBlockerPanel.Enable();
 
             string pollIds = GlobalsManager.Opt<string>("polljoy-poll-ids", string.Empty);
@@ -64,12 +65,14 @@ namespace Kitty.Poll
         }
 
         /// <summary>
-        /// An empty id list returns at once without calling the callback.
+        /// An empty id list releases the input blocker and returns at once without calling the
+        /// callback.
         /// </summary>
         public void ShowPolls(string pollIds, System.Action completeCallback)
         {
             if (string.IsNullOrEmpty(pollIds))
             {
+                InputBlockerPanel.Disable();
                 return;
             }
 

@@ -132,11 +132,12 @@ namespace Kitty.Social
         }
 
         /// <summary>
-        /// Safe to call after Hide, since removing a handler that is not subscribed has no effect;
-        /// each owned object is nulled so a second call does nothing.
+        /// Hides a shown hub first, so its notification listeners and panels are released; safe
+        /// after Hide, and each owned object is nulled so a second call does nothing.
         /// </summary>
         public void Dispose()
         {
+            Hide();
             InputManager.Instance.BackButtonPressed -= OnBackButtonPressed;
             topTabCoordinator.Dispose();
 
