@@ -27,7 +27,6 @@ namespace Kitty.Tests
 
         public void Dispose()
         {
-            hub.Hide();
             hub.Dispose();
             UnityEngine.Object.Destroy(root);
             Host.RunFrame();

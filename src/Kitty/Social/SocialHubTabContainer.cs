@@ -19,15 +19,9 @@ namespace Kitty.Social
             selectedTab = -1;
         }
 
-        /// <summary>
-        /// Selecting the tab already selected is skipped unless forced.
-        /// </summary>
         public void SelectTab(int index, bool force)
         {
-            if (force || index != selectedTab)
-            {
-                selectedTab = index;
-            }
+            selectedTab = index;
         }
     }
 }
