@@ -485,14 +485,14 @@ namespace Kitty.Social
         /// </summary>
         public static SocialHubVH CreateSocialHub(Transform parent)
         {
-            SocialHubVH temp = AssetManager.Instance.Instantiate<GameObject>(ASSET_ID).GetComponent<SocialHubVH>();
-            temp.gameObject.SetActive(false);
+            SocialHubVH socialHub = AssetManager.Instance.Instantiate<GameObject>(ASSET_ID).GetComponent<SocialHubVH>();
+            socialHub.gameObject.SetActive(false);
 
-            temp.transform.SetParent(parent, false);
+            socialHub.transform.SetParent(parent, false);
 
-            temp.Init();
+            socialHub.Init();
 
-            return temp;
+            return socialHub;
         }
         #endregion
 
